@@ -1,0 +1,26 @@
+namespace Ralvoro.Google.Billing {							
+	public delegate void EventHandlerFunction();
+	public delegate void DataEventHandlerFunction(CEvent e);
+	/// <summary>
+	/// Listeners can be keyed by name or numeric id, with or without an event payload.
+	/// </summary>
+	public interface BillingIDispatcher {
+		void addEventListener(string eventName, EventHandlerFunction handler);
+		void addEventListener(int eventID, EventHandlerFunction handler);
+		void addEventListener(string eventName, DataEventHandlerFunction handler);
+		void addEventListener(int eventID, DataEventHandlerFunction handler);
+		void removeEventListener(string eventName, EventHandlerFunction handler);
+		void removeEventListener(int eventID, EventHandlerFunction handler);
+		void removeEventListener(string eventName, DataEventHandlerFunction handler);
+		void removeEventListener(int eventID, DataEventHandlerFunction handler);
+		void dispatchEvent(int eventID);
+		void dispatchEvent(int eventID, object data);
+		void dispatchEvent(string eventName);
+		void dispatchEvent(string eventName, object data);
+		void dispatch(int eventID);
+		void dispatch(int eventID, object data);
+		void dispatch(string eventName);
+		void dispatch(string eventName, object data);
+		void clearEvents();
+	}          
+}
