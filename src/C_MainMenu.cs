@@ -84,6 +84,7 @@ public class C_MainMenu : MonoBehaviour {
 			break;
 		case C_Enums.ButtonType.eSound:
 			print(C_Enums.ButtonType.eSound);
+			mc_ButType.GetComponent<C_SoundCheck>().f_soundCheck();
 			break;
 		default:
 			print("default");

@@ -95,6 +95,16 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void SoundButton_EachPressMutesOrRestoresAndSwapsSprite(){
+		f_Play(1,"down 208 72","up 208 72");
+		Assert.Equal(0,AudioListener.volume);
+		Assert.Equal("SoundOff",f_Find("Sound").GetComponent<SpriteRenderer>().sprite.name);
+		f_Do("down 208 72","up 208 72");
+		Assert.Equal(1,AudioListener.volume);
+		Assert.Equal("SoundOn",f_Find("Sound").GetComponent<SpriteRenderer>().sprite.name);
+	}
+
+	[Fact]
 	public void Pictures_RandomWithoutRepeatUntilAllTenWereShown(){
 		f_Play(2);
 		List<string> shown=new List<string>();
