@@ -62,7 +62,7 @@ namespace UnityEngine {
 			Console.WriteLine("scene: "+scenes[level].Key+" loaded");
 			scenes[level].Value();
 			foreach(Component c in fresh.ToArray())
-				if(objects.Contains(c.gameObject)&&c.gameObject.activeInHierarchy)
+				if(c.gameObject.activeInHierarchy)
 					Call(c,"Awake");
 			fresh.Clear();
 		}
