@@ -17,7 +17,7 @@ public class InpImage : MonoBehaviour {
 
 	public Vector3 StartPlace{
 		get{
-			return transform.position;}
+			return toStart;}
 		set{
 			// Setting this does not move at once; it starts a glide toward the value and the
 			// checks run when it arrives.
@@ -48,6 +48,8 @@ public class InpImage : MonoBehaviour {
 		// Returns null for a piece already placed, so the caller skips dragging it.
 		if(m_SetInTrue)
 			return null;
+		// A glide still under way stops, so it does not pull against the drag.
+		StopAllCoroutines();
 		transform.localScale=new Vector3(1.2f,1.2f,1);
 		transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 		return this;

@@ -49,8 +49,8 @@ public class LevelControll : MonoBehaviour {
         if (staff.Count==Levels.Length)
         {
             print(2);
-            // Picks from the first ten entries only, so Levels needs at least ten.
-            GameObject newLevel = Levels[UnityEngine.Random.Range(0, 10)];
+            // Picks from all of Levels.
+            GameObject newLevel = Levels[UnityEngine.Random.Range(0, Levels.Length)];
             if (CurrentLevel != newLevel)
             {
 
@@ -70,7 +70,7 @@ public class LevelControll : MonoBehaviour {
         else
         {
             print(3);
-            CurrentLevel = Levels[UnityEngine.Random.Range(0, 10)];
+            CurrentLevel = Levels[UnityEngine.Random.Range(0, Levels.Length)];
             // Already shown pictures are rejected and another random pick is tried by recursion.
             if (!staff.Exists((el) => { return el == CurrentLevel; }))
             {

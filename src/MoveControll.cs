@@ -30,7 +30,7 @@ public class MoveControll : MonoBehaviour {
 				image=m_RaycastHit.collider.GetComponent<InpImage>().f_ScaleUp();
 				if(image!=null){
 					LevelControll.PlayTapSound();
-					startPlace=image.transform.position;
+					startPlace=image.StartPlace;
 				}
 			}
 		}
@@ -61,7 +61,7 @@ public class MoveControll : MonoBehaviour {
 				}
 			}
 
-			// Slot 0 wins if both match; a miss glides the piece back to where the drag began.
+			// Slot 0 wins if both match; a miss glides the piece back to the tray.
 			if(si1)
 				image.StartPlace=places[0];
 			else if(si2)

@@ -83,6 +83,10 @@ namespace UnityEngine {
 				Resume(j);
 		}
 
+		internal static void Stop(MonoBehaviour owner){
+			jobs.RemoveAll(j=>j.owner==owner&&j.routine!=null);
+		}
+
 		static void Resume(Job j){
 			if(!j.routine.MoveNext()){
 				jobs.Remove(j);
@@ -158,6 +162,9 @@ namespace UnityEngine {
 		}
 		public void StartCoroutine(IEnumerator routine){
 			Engine.Start(this,routine,null,0);
+		}
+		public void StopAllCoroutines(){
+			Engine.Stop(this);
 		}
 		public void Invoke(string methodName,float time){
 			Engine.Start(this,null,methodName,time);

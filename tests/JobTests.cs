@@ -43,6 +43,9 @@ public class JobTests {
 	static GameObject f_Find(string name){
 		return Engine.objects.Last(g=>g.name==name);
 	}
+	static string f_Pixel(GameObject g){
+		return (int)(400+48*g.transform.position.x)+" "+(int)(240+48*g.transform.position.y);
+	}
 	static SpriteRenderer f_Slot(GameObject level,string name){
 		return level.transform.Find(name).GetComponent<SpriteRenderer>();
 	}
@@ -116,6 +119,26 @@ public class JobTests {
 			f_Do("wait 4.1");
 		}
 		Assert.Equal(10,shown.Distinct().Count());
+		// With more than ten levels, the later ones are shown too.
+		Engine.scenes.Add(new("Twelve",()=>{
+			Engine.scenes[2].Value();
+			LevelControll control=f_Find("Level").GetComponent<LevelControll>();
+			control.Levels=control.Levels.Concat(control.Levels.Take(2).Select(l=>{
+				GameObject level=new GameObject(l.name);
+				foreach(string slot in new[]{"ptr1","ptr2"})
+					new GameObject(slot).AddComponent<SpriteRenderer>().transform.parent=level.transform;
+				level.SetActive(false);
+				return level;
+			})).ToArray();
+		}));
+		f_Play(3);
+		HashSet<GameObject> levels=new HashSet<GameObject>();
+		for(int i=0;i<12;i++){
+			levels.Add(LevelControll.CurrentLevel);
+			LevelControll.NewLevel();
+			f_Do("wait 4.1");
+		}
+		Assert.Equal(12,levels.Count);
 	}
 
 	[Fact]
@@ -130,12 +153,20 @@ public class JobTests {
 		Assert.Equal("sound: TapSound plays\nptr1  ptr2\nsound: PutSound plays\nFalse\n",f_Out());
 		Assert.False(in1.activeSelf);
 		Assert.True(f_Slot(LevelControll.CurrentLevel,"ptr1").color.r>=1);
+		// Grabbed again while it glides back, a second miss still takes it to the tray
 		f_Drag(544,96,304,288);
-		f_Do("wait 1");
 		GameObject in2=f_Find("in2");
+		f_Do("wait 0.2");
+		string at=f_Pixel(in2);
+		f_Do("down "+at,"up "+at,"wait 1");
 		Assert.Equal(new Vector3(3,-3),in2.transform.position);
 		Assert.Equal(0.8f,in2.transform.localScale.x);
 		Assert.Equal(0,f_Slot(LevelControll.CurrentLevel,"ptr2").color.r);
+		// and a drop on its own slot still places it.
+		f_Drag(544,96,304,288);
+		f_Do("wait 0.2");
+		f_Do("down "+f_Pixel(in2),"move 496 288","wait 1","up 496 288","wait 1");
+		Assert.False(in2.activeSelf);
 	}
 
 	[Fact]
