@@ -43,6 +43,18 @@ public class JobTests {
 	static GameObject f_Find(string name){
 		return Engine.objects.Last(g=>g.name==name);
 	}
+	/// <summary>The pictures shown over that many wins in a row, each with its own piece sprites.</summary>
+	List<GameObject> f_Shown(int count){
+		List<GameObject> shown=new List<GameObject>();
+		for(int i=0;i<count;i++){
+			GameObject level=LevelControll.CurrentLevel;
+			shown.Add(level);
+			Assert.Equal("Cats/"+level.name+"/ptr2",f_Find("in2").GetComponent<SpriteRenderer>().sprite.name);
+			LevelControll.NewLevel();
+			f_Do("wait 4.1");
+		}
+		return shown;
+	}
 	static string f_Pixel(GameObject g){
 		return (int)(400+48*g.transform.position.x)+" "+(int)(240+48*g.transform.position.y);
 	}
@@ -110,15 +122,7 @@ public class JobTests {
 	[Fact]
 	public void Pictures_RandomWithoutRepeatUntilAllTenWereShown(){
 		f_Play(2);
-		List<string> shown=new List<string>();
-		for(int i=0;i<10;i++){
-			string level=LevelControll.CurrentLevel.name;
-			shown.Add(level);
-			Assert.Equal("Cats/"+level+"/ptr2",f_Find("in2").GetComponent<SpriteRenderer>().sprite.name);
-			LevelControll.NewLevel();
-			f_Do("wait 4.1");
-		}
-		Assert.Equal(10,shown.Distinct().Count());
+		Assert.Equal(10,f_Shown(10).Select(l=>l.name).Distinct().Count());
 		// With more than ten levels, the later ones are shown too.
 		Engine.scenes.Add(new("Twelve",()=>{
 			Engine.scenes[2].Value();
@@ -132,13 +136,7 @@ public class JobTests {
 			})).ToArray();
 		}));
 		f_Play(3);
-		HashSet<GameObject> levels=new HashSet<GameObject>();
-		for(int i=0;i<12;i++){
-			levels.Add(LevelControll.CurrentLevel);
-			LevelControll.NewLevel();
-			f_Do("wait 4.1");
-		}
-		Assert.Equal(12,levels.Count);
+		Assert.Equal(12,f_Shown(12).Distinct().Count());
 	}
 
 	[Fact]
