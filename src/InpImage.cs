@@ -21,17 +21,17 @@ public class InpImage : MonoBehaviour {
 		set{
 			// Setting this does not move at once; it starts a glide toward the value and the
 			// checks run when it arrives.
-			StartCoroutine(_returnToStart(value));}
+			StartCoroutine(_moveTo(value));}
 	}
 
-	IEnumerator _returnToStart(Vector3 m_posOnStart){
+	IEnumerator _moveTo(Vector3 m_Target){
 		// Moves 10 world units per second and snaps once within 0.1.
-		while(Mathf.Abs(Vector3.Distance(m_posOnStart,transform.position))>0.1f){
-			transform.position=Vector3.MoveTowards(transform.position,m_posOnStart,Time.deltaTime*10);
+		while(Mathf.Abs(Vector3.Distance(m_Target,transform.position))>0.1f){
+			transform.position=Vector3.MoveTowards(transform.position,m_Target,Time.deltaTime*10);
 			yield return null;
 			}
-		transform.position=m_posOnStart;
-        if (toStart == m_posOnStart)
+		transform.position=m_Target;
+        if (toStart == m_Target)
         {
             // Shrinks back to tray size after a missed drop, undoing the 1.2 scale from f_ScaleUp.
             transform.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -55,9 +55,9 @@ public class InpImage : MonoBehaviour {
 		return this;
 	}	
 	public void f_Move(){
-		Vector3 pskr=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Vector3 pointer=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// Eases toward the pointer each frame rather than jumping, so the piece trails the finger.
-		transform.position=Vector3.Lerp(transform.position,new Vector3(pskr.x,pskr.y,transform.position.z),Time.deltaTime*10);
+		transform.position=Vector3.Lerp(transform.position,new Vector3(pointer.x,pointer.y,transform.position.z),Time.deltaTime*10);
 	}
 
 	private void OnPlace(){///если картинка установлена правильно
@@ -68,9 +68,9 @@ public class InpImage : MonoBehaviour {
         transform.position = toStart;
 		gameObject.SetActive(false);
         // The third character of this object's name picks the matching "ptr" slot in the level.
-        SpriteRenderer b = LevelControll.CurrentLevel.transform.Find("ptr" + name[2]).GetComponent<SpriteRenderer>();
+        SpriteRenderer slot = LevelControll.CurrentLevel.transform.Find("ptr" + name[2]).GetComponent<SpriteRenderer>();
 		// Color takes 0-1 components, so 255 clamps to full white, revealing the slot's picture.
-		b.color=new Color(255,255,255);
+		slot.color=new Color(255,255,255);
 
 	}
 
