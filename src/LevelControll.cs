@@ -6,8 +6,8 @@ public class LevelControll : MonoBehaviour {
 
   public GameObject[] Levels;
   public static GameObject CurrentLevel;
-  private List<GameObject>staff;
-  private static LevelControll cpu;
+  private List<GameObject>shownLevels;
+  private static LevelControll instance;
   /// <summary>
   /// Reset to 0 at start and after each win.
   /// </summary>
@@ -18,10 +18,10 @@ public class LevelControll : MonoBehaviour {
   // Use this for initialization
 	void Start () {
 		inPlace=0;
-		staff=new List<GameObject>();
+		shownLevels=new List<GameObject>();
 	StartPlay();
         // Static sound and win calls go through this instance, so they need Start to have run.
-        cpu = this;
+        instance = this;
 	}
 	
 	// Update is called once per frame
@@ -34,10 +34,10 @@ public class LevelControll : MonoBehaviour {
 	}
 
 	public static void PlayPutSound(){
-		cpu.aus2.Play();
+		instance.aus2.Play();
 	}
 	public static void PlayTapSound(){
-		cpu.aus3.Play();
+		instance.aus3.Play();
 	}
 
     private void StartPlay()
@@ -46,7 +46,7 @@ public class LevelControll : MonoBehaviour {
         print(1);
         // Every picture has been shown; the history is cleared so pictures can repeat, avoiding
         // only the one just played.
-        if (staff.Count==Levels.Length)
+        if (shownLevels.Count==Levels.Length)
         {
             print(2);
             // Picks from all of Levels.
@@ -63,8 +63,8 @@ public class LevelControll : MonoBehaviour {
             else
             {
                 StartPlay();
-                staff = new List<GameObject>();
-                staff.Add(CurrentLevel);
+                shownLevels = new List<GameObject>();
+                shownLevels.Add(CurrentLevel);
             }
         }
         else
@@ -72,14 +72,14 @@ public class LevelControll : MonoBehaviour {
             print(3);
             CurrentLevel = Levels[UnityEngine.Random.Range(0, Levels.Length)];
             // Already shown pictures are rejected and another random pick is tried by recursion.
-            if (!staff.Exists((el) => { return el == CurrentLevel; }))
+            if (!shownLevels.Exists((el) => { return el == CurrentLevel; }))
             {
                 print(4);
                 MoveControll.g1 = CurrentLevel.transform.Find("ptr1").gameObject;
                 MoveControll.g2 = CurrentLevel.transform.Find("ptr2").gameObject;
                 CurrentLevel.SetActive(true);
                 FillSprite(CurrentLevel.name[1]);
-                staff.Add(CurrentLevel);
+                shownLevels.Add(CurrentLevel);
                 print(CurrentLevel);
             }
             else StartPlay();
@@ -99,14 +99,14 @@ public class LevelControll : MonoBehaviour {
 
     public static void NewLevel()
     {
-        cpu.StartCoroutine(Win());
+        instance.StartCoroutine(Win());
     }
 
 
     static IEnumerator Win()
     {
-        cpu.ps.Play();
-        cpu.aus.Play();
+        instance.ps.Play();
+        instance.aus.Play();
         // Celebration lasts four seconds before the slots are blacked out again and the next
         // picture is chosen.
         yield return new WaitForSeconds(4);
@@ -114,7 +114,7 @@ public class LevelControll : MonoBehaviour {
         CurrentLevel.transform.Find("ptr2").GetComponent<SpriteRenderer>().color = new Color(0, 0, 0);
         CurrentLevel.SetActive(false);
         inPlace = 0;
-        cpu.StartPlay();
+        instance.StartPlay();
     }
     
 }
