@@ -12,7 +12,6 @@ public class BorderControll : MonoBehaviour {
 	void Start () {
 		// Left edge of the view in world space; the right edge is taken as its mirror, which needs
 		// a camera centred at x = 0.
-		Vector3 upperCorner=Camera.main.ScreenToWorldPoint(Vector3.zero);		
 		m_left=Camera.main.ScreenToWorldPoint(Vector3.zero).x;
 		m_right=-m_left;
 

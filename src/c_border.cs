@@ -11,7 +11,7 @@ public class c_border : MonoBehaviour {
 	void Start () {
 		// Screen origin maps to the lower-left world corner, so x is the left edge and y the
 		// bottom edge.
-		Vector3 upperCorner=Camera.main.ScreenToWorldPoint(Vector3.zero);		
+		Vector3 lowerLeft=Camera.main.ScreenToWorldPoint(Vector3.zero);		
 		m_left=Camera.main.ScreenToWorldPoint(Vector3.zero).x;
 		// Assumes the camera is centred at x = 0, so the right edge mirrors the left.
 		m_right=-m_left;
@@ -21,11 +21,11 @@ public class c_border : MonoBehaviour {
 		// Every side except left first goes to the right edge; the later checks then override
 		// center and both off-scene sides.
 		if(me_side==borderSide.left)
-			transform.position=new Vector3(upperCorner.x,transform.position.y,transform.position.z);
+			transform.position=new Vector3(lowerLeft.x,transform.position.y,transform.position.z);
 		else
-			transform.position=new Vector3(upperCorner.x*-1,transform.position.y,transform.position.z);
+			transform.position=new Vector3(lowerLeft.x*-1,transform.position.y,transform.position.z);
 		if(me_side==borderSide.center)
-			transform.position=new Vector3(upperCorner.x,upperCorner.y,transform.position.z);
+			transform.position=new Vector3(lowerLeft.x,lowerLeft.y,transform.position.z);
 		if(me_side==borderSide.leftOffScene)
 			transform.position=new Vector3(m_left-deltaX,transform.position.y,transform.position.z);
 		if(me_side==borderSide.rightOffScene)
