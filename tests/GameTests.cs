@@ -8,11 +8,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization=true)]
 
-/// <summary>Each job through the scenes that host/ builds, fed with the typed commands of host/.</summary>
-public class JobTests {
+/// <summary>What the game does, through the scenes that host/ builds, fed with the typed commands of host/.</summary>
+public class GameTests {
 	readonly StringWriter m_Out=new StringWriter();
 
-	public JobTests(){
+	public GameTests(){
 		Console.SetOut(m_Out);
 		Engine.objects.Clear();
 		Engine.scenes.Clear();
